@@ -1,0 +1,34 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+
+public class propaganda : MonoBehaviour {
+
+    public string PublisherIdInt;
+    public string PublisherIdBanner;
+
+    // Use this for initialization
+    void Start () {
+        Scene empStart = UnityEngine.SceneManagement.SceneManager.GetSceneByName("inicio");
+        Scene emGO = UnityEngine.SceneManagement.SceneManager.GetSceneByName("gameOver");
+        if (empStart.isLoaded || emGO.isLoaded)
+        {
+            PublisherIdInt = "YOUR_INTERSTITIAL_AD_UNIT_ID";
+            PublisherIdBanner = "YOUR_BANNER_AD_UNIT_ID";
+
+            GoogleMobileAdsPlugin.CreateBannerView(PublisherIdBanner, GoogleMobileAdsPlugin.AdSize.Banner, false);
+            GoogleMobileAdsPlugin.RequestBannerAd(true);
+            GoogleMobileAdsPlugin.HideBannerView();
+
+            GoogleMobileAdsPlugin.CreateInterstitial(PublisherIdInt);
+            GoogleMobileAdsPlugin.RequestInterstitial(true);
+
+
+        }
+    }
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+}
