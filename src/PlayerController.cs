@@ -5,7 +5,7 @@ public class PlayerController : MonoBehaviour {
 
     public Text txtPontos;
     public static int pontuacao;
-    public static bool gameOv;
+    public static bool gameOv = true;
     public static int vida;
     public GameObject coracao1;
     public GameObject coracao2;
@@ -35,6 +35,7 @@ public class PlayerController : MonoBehaviour {
         {
             vida = 3;
             pontuacao = 0;
+            gameOv = false;
         }
             
         if (vida == 3)
@@ -130,6 +131,7 @@ public class PlayerController : MonoBehaviour {
 
     public void gameOver()
     {
+        gameOv = true;
         GoogleMobileAdsPlugin.ShowInterstitial();
         UnityEngine.SceneManagement.SceneManager.LoadScene("gameOver");
     }

@@ -75,6 +75,22 @@ public class JogoTests
     }
 
     [Fact]
+    public void NovoJogoDepoisDoGameOverEContinuacaoDepoisDeMorrer()
+    {
+        Jogo(vida: 1, pontuacao: 6).gameObject.SendMessage("OnTriggerEnter2D");
+        Engine.Step();
+        Cenas.Abrir("jogo");
+        Assert.Equal(3, PlayerController.vida);
+        Assert.StartsWith("jogo pontos=0 coracoes=3 ", Cenas.Tela());
+
+        PlayerController.pontuacao = 4;
+        Cenas.jogador.gameObject.SendMessage("OnTriggerEnter2D");
+        Engine.Step();
+        Cenas.Abrir("jogo");
+        Assert.StartsWith("jogo pontos=4 coracoes=2 ", Cenas.Tela());
+    }
+
+    [Fact]
     public void SpawnCriaUmObstaculoNaAlturaDoPrefab()
     {
         Jogo();
