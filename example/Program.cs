@@ -123,6 +123,9 @@ public static class Cenas
     {
         var obstaculo = Objeto(nome, 0, y);
         obstaculo.SetActive(false);
+        var move = obstaculo.AddComponent<moveObstaculo>();
+        move.velocidade = 5;
+        move.limite = -10;
         return obstaculo;
     }
 

@@ -108,6 +108,22 @@ public class JogoTests
     }
 
     [Fact]
+    public void ObstaculoAndaParaAEsquerdaEPontuaUmaVezAoPassarDoLimite()
+    {
+        Jogo(pontuacao: 2);
+        var copia = Object.Instantiate(Cenas.spawn.baixo);
+        var move = copia.GetComponent<moveObstaculo>();
+        copia.transform.position = new Vector3(move.limite + 1.5f * move.velocidade * Time.deltaTime, 0);
+        Engine.Step();
+        Assert.Equal(move.limite + 0.5f * move.velocidade * Time.deltaTime, copia.transform.position.x, 4);
+        Assert.Equal(2, PlayerController.pontuacao);
+        Engine.Step();
+        Engine.Step();
+        Assert.Equal(3, PlayerController.pontuacao);
+        Assert.DoesNotContain(copia, Engine.objects);
+    }
+
+    [Fact]
     public void OChaoAceleraComAPontuacaoEOFundoNao()
     {
         Jogo();
