@@ -27,7 +27,7 @@ namespace UnityEngine
                     if (o.activeSelf && !m.started) { m.started = true; Call(m, "Start"); }
             foreach (var o in objects.ToArray())
                 foreach (var m in o.components.OfType<MonoBehaviour>().ToArray())
-                    if (o && o.activeSelf) { Call(m, "FixedUpdate"); Call(m, "Update"); }
+                    if (o.activeSelf) { Call(m, "FixedUpdate"); Call(m, "Update"); }
         }
 
         public static void Call(object target, string method) =>
