@@ -30,7 +30,7 @@ public class DeathScreen : MonoBehaviour {
             coracao2.SetActive(false);
             coracao3.SetActive(false);
         }
-        txtPontos.text = PlayerPrefs.GetInt("pontuacao").ToString(); ;
+        txtPontos.text = PlayerPrefs.GetInt("pontuacao").ToString();
     }
 	
 
