@@ -9,9 +9,9 @@ public class propaganda : MonoBehaviour {
 
     // Use this for initialization
     void Start () {
-        Scene empStart = UnityEngine.SceneManagement.SceneManager.GetSceneByName("inicio");
-        Scene emGO = UnityEngine.SceneManagement.SceneManager.GetSceneByName("gameOver");
-        if (empStart.isLoaded || emGO.isLoaded)
+        Scene cenaInicio = SceneManager.GetSceneByName("inicio");
+        Scene cenaGameOver = SceneManager.GetSceneByName("gameOver");
+        if (cenaInicio.isLoaded || cenaGameOver.isLoaded)
         {
             PublisherIdInt = "YOUR_INTERSTITIAL_AD_UNIT_ID";
             PublisherIdBanner = "YOUR_BANNER_AD_UNIT_ID";
